@@ -1,0 +1,132 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Menu and HUD for the runner. The static fields are shared with cuboCorredor and sonidos, and as
+/// statics they keep their values across Application.LoadLevel.
+/// </summary>
+[Serializable]
+public class GUIgeometry : MonoBehaviour
+{
+    public GUISkin menuSkin;
+    public float areaWidth;
+    public float areaHeight;
+    public Texture imagenFondo;
+    [NonSerialized]
+    public static int mostrarNivel;
+    [NonSerialized]
+    public static bool presentacion;
+    public bool yaJuguePrevio;
+    public bool zoomHabilitado;
+    public bool salirDirectamente;
+    public string salirHacia;
+    public float tiempoJugado;
+    [NonSerialized]
+    public static int saltadores;
+    [NonSerialized]
+    public static bool perdio;
+    public Texture imagenFondo2;
+
+    public virtual void Start()
+    {
+        // Every scene load restarts the jump supply at 20 and the shown score at zero.
+        saltadores = 20;
+        mostrarNivel = 0;
+        // perdio is still true when "Again" reloaded the scene after a loss. Play then resumes at
+        // once without the title screen; otherwise time stays frozen until "Play!".
+        if (perdio) {
+            perdio = false;
+            Time.timeScale = 1f;
+        }
+        else
+        {
+            Time.timeScale = 0f;
+            presentacion = true;
+        }
+    }
+
+    public virtual void OnGUI()
+    {
+        var flag = true;
+        // Rects are authored for an 800x480 screen and this matrix scales them, e.g. a 1600x960
+        // screen doubles every rect.
+        var width = Screen.width / (float) 800;
+        var height = Screen.height / (float) 480;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
+        GUI.skin = menuSkin;
+        // x reduces to minus half the horizontal scale and y to zero.
+        var x = Screen.width * 0f - (width * 0.5f);
+        float y = Screen.height * 0f - (height * 0f);
+        GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
+        if (presentacion == flag)
+        {
+            GUI.Label(new Rect(0, 0, 900, 500), imagenFondo);
+            GUI.color = Color.green;
+            GUI.Label(new Rect(50, 50, 700, 100), "G E O M E T R Y   R U N !");
+            GUI.Label(new Rect(50, 150, 700, 100), "    ACTUAL SCORE : " + mostrarNivel.ToString("F2"));
+            if (GUI.Button(new Rect(50, 350, 300, 100), "Play!"))
+            {
+                Time.timeScale = 1f;
+                presentacion = false;
+                sonidos.apagarPresentacion = true;
+            }
+            if (GUI.Button(new Rect(500, 350, 300, 100), "Quit"))
+            {
+                sonidos.chocoBorde = true;
+                Application.Quit();
+            }
+        }
+        if ((!presentacion) && (perdio != flag))
+        {
+            GUI.color = Color.yellow;
+            GUI.Label(new Rect(10, 0, 500, 100), "Mts " + tiempoJugado.ToString("F0"));
+            GUI.Label(new Rect(500, 0, 500, 100), "Jump " + RuntimeServices.op_Addition("", saltadores));
+        }
+        if ((!presentacion) && (perdio == flag))
+        {
+            GUI.color = Color.green;
+            GUI.Label(new Rect(0, 0, 900, 500), imagenFondo2);
+            GUI.Label(new Rect(270, 50, 300, 100), "YOU LOSE!");
+            GUI.Label(new Rect(150, 100, 500, 100), "XXXXXXXXXXXXXXXXXXXXXXXXXXXXX");
+            GUI.Label(new Rect(180, 200, 500, 100), "    YOUR Mts " + tiempoJugado.ToString("F0"));
+            if (GUI.Button(new Rect(50, 350, 300, 100), "Again"))
+            {
+                sonidos.chocoBorde = true;
+                sonidos.apagarPresentacion = true;
+                // The reload keeps static perdio true, which Start reads to skip the title screen.
+                Application.LoadLevel("GEOMETRYdash");
+            }
+            if (GUI.Button(new Rect(500, 350, 300, 100), "Quit"))
+            {
+                sonidos.chocoBorde = true;
+                Application.Quit();
+            }
+        }
+        GUILayout.EndArea();
+    }
+
+    public virtual void Update()
+    {
+        var flag = true;
+        if (Input.GetKeyDown(KeyCode.Escape))
+            Application.Quit();
+        // Time.deltaTime is scaled, so the "Mts" count only grows while timeScale is nonzero and
+        // holds still on the title and game-over screens.
+        tiempoJugado += Time.deltaTime;
+        // cuboCorredor decrements on every tap; this keeps the shown supply from reading below
+        // zero.
+        if (saltadores <= 0)
+            saltadores = 0;
+        // Freezes the run once a loss is flagged. OnGUI still runs, so the game-over buttons keep
+        // working.
+        if (perdio == flag)
+            Time.timeScale = 0f;
+        if (!Input.GetKeyDown(KeyCode.Escape))
+            return;
+        if (salirDirectamente)
+            Application.Quit();
+        else
+            Application.LoadLevel(salirHacia);
+    }
+}

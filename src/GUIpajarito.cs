@@ -1,0 +1,100 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Menu for the "donttouchspikes" scene, laid out for a 480x800 portrait screen.
+/// </summary>
+[Serializable]
+public class GUIpajarito : MonoBehaviour
+{
+    public GUISkin menuSkin;
+    public float areaWidth;
+    public float areaHeight;
+    public Texture imagenFondo;
+    [NonSerialized]
+    public static int mostrarNivel;
+    public bool presentacion;
+    [NonSerialized]
+    public static Transform posicionJugador;
+    public bool zoomHabilitado;
+    public bool salirDirectamente;
+    public string salirHacia;
+    [NonSerialized]
+    public static bool yaEstoyJugando;
+
+    public virtual void Start()
+    {
+        mostrarNivel = 0;
+        // presentacion is an instance field and starts false on reload, so the title screen is
+        // only set up on the first visit.
+        if (yaEstoyJugando)
+            return;
+        Time.timeScale = 0f;
+        presentacion = true;
+    }
+
+    public virtual void OnGUI()
+    {
+        var flag = true;
+        // Rects are written for 480x800; e.g. a 960x1600 screen doubles them.
+        var width = Screen.width / (float) 480;
+        var height = Screen.height / (float) 800;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
+        GUI.skin = menuSkin;
+        var x = Screen.width * 0f - (width * 0.5f);
+        float y = Screen.height * 0f - (height * 0f);
+        GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
+        if (presentacion == flag)
+        {
+            GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
+            GUI.Label(new Rect(30, 50, 500, 100), "GEOMETRY RUN!");
+            GUI.Label(new Rect(0, 100, 500, 100), "____________________________________");
+            if (GUI.Button(new Rect(100, 350, 300, 100), "Play!")) {
+                Time.timeScale = 1f;
+                presentacion = false;
+                // Stays true until the application exits, so later loads of this scene go straight
+                // into play.
+                yaEstoyJugando = true;
+            }
+		
+            if (GUI.Button(new Rect(100, 480, 300, 100), "Quit"))
+            {
+                sonidos.chocoBorde = true;
+                Application.Quit();
+            }
+        }
+        // Both blocks below depend only on presentacion, so after "Play!" they draw together.
+        if (!presentacion)
+            GUI.Label(new Rect(120, 690, 300, 100), "Level: " + mostrarNivel);
+        if (!presentacion)
+        {
+            GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
+            GUI.Label(new Rect(120, 50, 300, 100), "YOU LOSE!");
+            GUI.Label(new Rect(0, 100, 500, 100), "____________________________________");
+            GUI.Label(new Rect(30, 200, 500, 100), "Your Level: " + mostrarNivel);
+            if (GUI.Button(new Rect(100, 350, 300, 100), "Again!"))
+            {
+                sonidos.chocoBorde = true;
+                Application.LoadLevel("donttouchspikes");
+            }
+            if (GUI.Button(new Rect(100, 480, 300, 100), "Quit"))
+            {
+                sonidos.chocoBorde = true;
+                Application.Quit();
+            }
+        }
+        GUILayout.EndArea();
+    }
+
+    public virtual void Update()
+    {
+        // Escape either quits or loads the scene named by salirHacia.
+        if (!Input.GetKeyDown(KeyCode.Escape))
+            return;
+        if (salirDirectamente)
+            Application.Quit();
+        else
+            Application.LoadLevel(salirHacia);
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class JUGADOR : MonoBehaviour
+{
+    public float pushPower;
+    public JUGADOR()
+    {
+        pushPower = 2f;
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Pushes non-kinematic rigidbodies the controller runs into. Hits with a downward y below -0.3
+    /// are ignored, and the push is horizontal only, scaled by pushPower.
+    /// </summary>
+    public virtual void OnControllerColliderHit(ControllerColliderHit hit)
+    {
+        var attachedRigidbody = hit.collider.attachedRigidbody;
+        if (attachedRigidbody == null || attachedRigidbody.isKinematic) return;
+        if (!(hit.moveDirection.y >= -0.3f))
+            return;
+        var x = hit.moveDirection.x;
+        var num = 0;
+        Vector3 vector3;
+        var moveDirection = hit.moveDirection;
+        vector3 = new Vector3(x, num, moveDirection.z);
+        attachedRigidbody.velocity = vector3 * pushPower;
+    }
+}

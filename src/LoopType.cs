@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum LoopType
+{
+    Once,
+    Cycled,
+    PingPong,
+    SeveralTimes
+}
