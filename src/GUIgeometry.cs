@@ -53,25 +53,25 @@ public class GUIgeometry : MonoBehaviour
         // screen doubles every rect.
         var width = Screen.width / (float) 800;
         var height = Screen.height / (float) 480;
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
-        GUI.skin = menuSkin;
+        UnityEngine.GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
+        UnityEngine.GUI.skin = menuSkin;
         // x reduces to minus half the horizontal scale and y to zero.
         var x = Screen.width * 0f - (width * 0.5f);
         float y = Screen.height * 0f - (height * 0f);
         GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
         if (presentacion == flag)
         {
-            GUI.Label(new Rect(0, 0, 900, 500), imagenFondo);
-            GUI.color = Color.green;
-            GUI.Label(new Rect(50, 50, 700, 100), "G E O M E T R Y   R U N !");
-            GUI.Label(new Rect(50, 150, 700, 100), "    ACTUAL SCORE : " + mostrarNivel.ToString("F2"));
-            if (GUI.Button(new Rect(50, 350, 300, 100), "Play!"))
+            UnityEngine.GUI.Label(new Rect(0, 0, 900, 500), imagenFondo);
+            UnityEngine.GUI.color = Color.green;
+            UnityEngine.GUI.Label(new Rect(50, 50, 700, 100), "G E O M E T R Y   R U N !");
+            UnityEngine.GUI.Label(new Rect(50, 150, 700, 100), "    ACTUAL SCORE : " + mostrarNivel.ToString("F2"));
+            if (UnityEngine.GUI.Button(new Rect(50, 350, 300, 100), "Play!"))
             {
                 Time.timeScale = 1f;
                 presentacion = false;
                 sonidos.apagarPresentacion = true;
             }
-            if (GUI.Button(new Rect(500, 350, 300, 100), "Quit"))
+            if (UnityEngine.GUI.Button(new Rect(500, 350, 300, 100), "Quit"))
             {
                 sonidos.chocoBorde = true;
                 Application.Quit();
@@ -79,25 +79,25 @@ public class GUIgeometry : MonoBehaviour
         }
         if ((!presentacion) && (perdio != flag))
         {
-            GUI.color = Color.yellow;
-            GUI.Label(new Rect(10, 0, 500, 100), "Mts " + tiempoJugado.ToString("F0"));
-            GUI.Label(new Rect(500, 0, 500, 100), "Jump " + RuntimeServices.op_Addition("", saltadores));
+            UnityEngine.GUI.color = Color.yellow;
+            UnityEngine.GUI.Label(new Rect(10, 0, 500, 100), "Mts " + tiempoJugado.ToString("F0"));
+            UnityEngine.GUI.Label(new Rect(500, 0, 500, 100), "Jump " + RuntimeServices.op_Addition("", saltadores));
         }
         if ((!presentacion) && (perdio == flag))
         {
-            GUI.color = Color.green;
-            GUI.Label(new Rect(0, 0, 900, 500), imagenFondo2);
-            GUI.Label(new Rect(270, 50, 300, 100), "YOU LOSE!");
-            GUI.Label(new Rect(150, 100, 500, 100), "XXXXXXXXXXXXXXXXXXXXXXXXXXXXX");
-            GUI.Label(new Rect(180, 200, 500, 100), "    YOUR Mts " + tiempoJugado.ToString("F0"));
-            if (GUI.Button(new Rect(50, 350, 300, 100), "Again"))
+            UnityEngine.GUI.color = Color.green;
+            UnityEngine.GUI.Label(new Rect(0, 0, 900, 500), imagenFondo2);
+            UnityEngine.GUI.Label(new Rect(270, 50, 300, 100), "YOU LOSE!");
+            UnityEngine.GUI.Label(new Rect(150, 100, 500, 100), "XXXXXXXXXXXXXXXXXXXXXXXXXXXXX");
+            UnityEngine.GUI.Label(new Rect(180, 200, 500, 100), "    YOUR Mts " + tiempoJugado.ToString("F0"));
+            if (UnityEngine.GUI.Button(new Rect(50, 350, 300, 100), "Again"))
             {
                 sonidos.chocoBorde = true;
                 sonidos.apagarPresentacion = true;
                 // The reload keeps static perdio true, which Start reads to skip the title screen.
                 Application.LoadLevel("GEOMETRYdash");
             }
-            if (GUI.Button(new Rect(500, 350, 300, 100), "Quit"))
+            if (UnityEngine.GUI.Button(new Rect(500, 350, 300, 100), "Quit"))
             {
                 sonidos.chocoBorde = true;
                 Application.Quit();

@@ -40,17 +40,17 @@ public class GUIpajarito : MonoBehaviour
         // Rects are written for 480x800; e.g. a 960x1600 screen doubles them.
         var width = Screen.width / (float) 480;
         var height = Screen.height / (float) 800;
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
-        GUI.skin = menuSkin;
+        UnityEngine.GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
+        UnityEngine.GUI.skin = menuSkin;
         var x = Screen.width * 0f - (width * 0.5f);
         float y = Screen.height * 0f - (height * 0f);
         GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
         if (presentacion == flag)
         {
-            GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
-            GUI.Label(new Rect(30, 50, 500, 100), "GEOMETRY RUN!");
-            GUI.Label(new Rect(0, 100, 500, 100), "____________________________________");
-            if (GUI.Button(new Rect(100, 350, 300, 100), "Play!")) {
+            UnityEngine.GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
+            UnityEngine.GUI.Label(new Rect(30, 50, 500, 100), "GEOMETRY RUN!");
+            UnityEngine.GUI.Label(new Rect(0, 100, 500, 100), "____________________________________");
+            if (UnityEngine.GUI.Button(new Rect(100, 350, 300, 100), "Play!")) {
                 Time.timeScale = 1f;
                 presentacion = false;
                 // Stays true until the application exits, so later loads of this scene go straight
@@ -58,7 +58,7 @@ public class GUIpajarito : MonoBehaviour
                 yaEstoyJugando = true;
             }
 		
-            if (GUI.Button(new Rect(100, 480, 300, 100), "Quit"))
+            if (UnityEngine.GUI.Button(new Rect(100, 480, 300, 100), "Quit"))
             {
                 sonidos.chocoBorde = true;
                 Application.Quit();
@@ -66,19 +66,19 @@ public class GUIpajarito : MonoBehaviour
         }
         // Both blocks below depend only on presentacion, so after "Play!" they draw together.
         if (!presentacion)
-            GUI.Label(new Rect(120, 690, 300, 100), "Level: " + mostrarNivel);
+            UnityEngine.GUI.Label(new Rect(120, 690, 300, 100), "Level: " + mostrarNivel);
         if (!presentacion)
         {
-            GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
-            GUI.Label(new Rect(120, 50, 300, 100), "YOU LOSE!");
-            GUI.Label(new Rect(0, 100, 500, 100), "____________________________________");
-            GUI.Label(new Rect(30, 200, 500, 100), "Your Level: " + mostrarNivel);
-            if (GUI.Button(new Rect(100, 350, 300, 100), "Again!"))
+            UnityEngine.GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
+            UnityEngine.GUI.Label(new Rect(120, 50, 300, 100), "YOU LOSE!");
+            UnityEngine.GUI.Label(new Rect(0, 100, 500, 100), "____________________________________");
+            UnityEngine.GUI.Label(new Rect(30, 200, 500, 100), "Your Level: " + mostrarNivel);
+            if (UnityEngine.GUI.Button(new Rect(100, 350, 300, 100), "Again!"))
             {
                 sonidos.chocoBorde = true;
                 Application.LoadLevel("donttouchspikes");
             }
-            if (GUI.Button(new Rect(100, 480, 300, 100), "Quit"))
+            if (UnityEngine.GUI.Button(new Rect(100, 480, 300, 100), "Quit"))
             {
                 sonidos.chocoBorde = true;
                 Application.Quit();
