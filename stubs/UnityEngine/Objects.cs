@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
 
         public static implicit operator bool(Object o) => (object) o != null;
         public override string ToString() => name;
@@ -70,6 +70,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
         public Transform transform => gameObject.transform;
         public AudioSource audio => gameObject.GetComponent<AudioSource>();
         public Animation animation => gameObject.GetComponent<Animation>();
