@@ -10,9 +10,6 @@ public class sonidoCamara : MonoBehaviour
     /// </summary>
     [NonSerialized]
     public static bool mintio = false;
-    /// <summary>
-    /// verdad and verdadS are never checked in Update, so setting this flag plays nothing.
-    /// </summary>
     [NonSerialized]
     public static bool verdad = false;
     [NonSerialized]
@@ -39,6 +36,12 @@ public class sonidoCamara : MonoBehaviour
             mintio = false;
             // Requires an AudioSource on the same GameObject.
             this.audio.PlayOneShot(mintioS, 50f);
+        }
+
+        if(verdad)
+        {
+            verdad = false;
+            this.audio.PlayOneShot(verdadS, 50f);
         }
 
         if(procesar)

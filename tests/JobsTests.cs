@@ -166,12 +166,13 @@ public class JobsTests
     {
         Start("menu");
         sonidoCamara.mintio = true;
+        sonidoCamara.verdad = true;
         sonidoCamara.procesar = true;
         sonidoCamara.huboDisparo = true;
         Host.Frame();
         Host.Frame();
-        Assert.Equal(new[] { "mintioS 50", "procesarS 50", "sonidoDisparo 50" }, Sounds());
-        Assert.False(sonidoCamara.mintio || sonidoCamara.procesar || sonidoCamara.huboDisparo);
+        Assert.Equal(new[] { "mintioS 50", "verdadS 50", "procesarS 50", "sonidoDisparo 50" }, Sounds());
+        Assert.False(sonidoCamara.mintio || sonidoCamara.verdad || sonidoCamara.procesar || sonidoCamara.huboDisparo);
     }
 
     [Fact]
