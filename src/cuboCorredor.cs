@@ -15,9 +15,9 @@ public class cuboCorredor : MonoBehaviour
 
     public virtual void Update()
     {
-        // Published every frame for camaraSigueJugador; its posicionY receives the z value.
+        // Published every frame for camaraSigueJugador.
         camaraSigueJugador.posicionX = transform.position.x;
-        camaraSigueJugador.posicionY = transform.position.z;
+        camaraSigueJugador.posicionY = transform.position.y;
         // 8 units per second along local x. The roll below is about that same axis, so the
         // direction of travel stays fixed.
         transform.Translate(8 * Time.deltaTime, 0, 0);

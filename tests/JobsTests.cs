@@ -100,6 +100,7 @@ public class JobsTests
         Program.Run("wait 1");
         Assert.Equal(x + 8, cubo.transform.position.x, 0.01f);
         Assert.Equal(cubo.transform.position.x - 8 / 30f, camaraSigueJugador.posicionX, 0.01f);
+        Assert.Equal(cubo.transform.position.y, camaraSigueJugador.posicionY, 0.01f);
         Sounds();
         Program.Run("click 400 200");
         Program.Run("wait 0.1");
