@@ -83,6 +83,16 @@ public class sonidos : MonoBehaviour
             huboMuerteCUBO = false;
             audio.PlayOneShot(muertepajaro, 50);
         }
+        if (prenderPresentacion) {
+            prenderPresentacion = false;
+            audio.clip = fondoPresentacion;
+            audio.Play();
+        }
+        if (apagarPresentacion) {
+            apagarPresentacion = false;
+            audio.clip = fondoCarrera;
+            audio.Play();
+        }
         // The early return means any check added later must go above this one.
         if (!huboPREMIO)
             return;

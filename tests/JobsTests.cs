@@ -144,9 +144,16 @@ public class JobsTests
     }
 
     [Fact]
-    public void GameSoundsPlayOnceEachAndStartSwitchesQueueTheirs()
+    public void GameSoundsPlayOnceEachMusicSwitchesAndStartSwitchesQueueTheirs()
     {
         Start("GEOMETRYdash");
+        var music = Find("sonidos").GetComponent<AudioSource>();
+        Program.Run("click 200 400");
+        Host.Frame();
+        Assert.Equal("fondoCarrera", music.playing.name);
+        Program.Run("touch obstaculo");
+        Assert.Equal("fondoPresentacion", music.playing.name);
+        Assert.False(sonidos.apagarPresentacion || sonidos.prenderPresentacion);
         Sounds();
         sonidos.huboSalto = true;
         sonidos.explosion = true;
