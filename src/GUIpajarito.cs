@@ -22,10 +22,13 @@ public class GUIpajarito : MonoBehaviour
     public string salirHacia;
     [NonSerialized]
     public static bool yaEstoyJugando;
+    [NonSerialized]
+    public static bool perdio;
 
     public virtual void Start()
     {
         mostrarNivel = 0;
+        perdio = false;
         // presentacion is an instance field and starts false on reload, so the title screen is
         // only set up on the first visit.
         if (yaEstoyJugando)
@@ -64,10 +67,9 @@ public class GUIpajarito : MonoBehaviour
                 Application.Quit();
             }
         }
-        // Both blocks below depend only on presentacion, so after "Play!" they draw together.
-        if (!presentacion)
+        if ((!presentacion) && (perdio != flag))
             UnityEngine.GUI.Label(new Rect(120, 690, 300, 100), "Level: " + mostrarNivel);
-        if (!presentacion)
+        if ((!presentacion) && (perdio == flag))
         {
             UnityEngine.GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
             UnityEngine.GUI.Label(new Rect(120, 50, 300, 100), "YOU LOSE!");

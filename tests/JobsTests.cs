@@ -241,7 +241,17 @@ public class JobsTests
         AssertQuitAndEscape("250 530");
         Program.Run("click 250 400");
         Assert.Equal(1, Time.timeScale);
-        Assert.Contains("Level: 0", Drawn);
+        Host.Frame();
+        Assert.Equal(new[] { "Level: 0" }, Drawn);
+        GUIpajarito.perdio = true;
+        Host.Frame();
+        Assert.DoesNotContain("Level: 0", Drawn);
+        Assert.Contains("YOU LOSE!", Drawn);
+        Assert.Contains("Your Level: 0", Drawn);
+        Program.Run("click 250 400");
+        Assert.Equal(2, Scenes.loads);
+        Host.Frame();
+        Assert.Equal(new[] { "Level: 0" }, Drawn);
     }
 
     static bool[] Spikes(string edge) => Enumerable.Range(1, 7).Select(i => Find(edge + " pinche" + i).active).ToArray();
