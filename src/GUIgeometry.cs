@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -48,18 +47,17 @@ public class GUIgeometry : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var flag = true;
         // Rects are authored for an 800x480 screen and this matrix scales them, e.g. a 1600x960
         // screen doubles every rect.
-        var width = Screen.width / (float) 800;
-        var height = Screen.height / (float) 480;
-        UnityEngine.GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
+        var xscale = Screen.width / 800f;
+        var yscale = Screen.height / 480f;
+        UnityEngine.GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(xscale, yscale, 1));
         UnityEngine.GUI.skin = menuSkin;
-        // x reduces to minus half the horizontal scale and y to zero.
-        var x = Screen.width * 0f - (width * 0.5f);
-        float y = Screen.height * 0f - (height * 0f);
-        GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
-        if (presentacion == flag)
+        // left reduces to minus half the horizontal scale and top to zero.
+        var left = Screen.width * 0f - (xscale * 0.5f);
+        var top = Screen.height * 0f - (yscale * 0f);
+        GUILayout.BeginArea(new Rect(left, top, areaWidth, areaHeight));
+        if (presentacion)
         {
             UnityEngine.GUI.Label(new Rect(0, 0, 900, 500), imagenFondo);
             UnityEngine.GUI.color = Color.green;
@@ -77,13 +75,13 @@ public class GUIgeometry : MonoBehaviour
                 Application.Quit();
             }
         }
-        if ((!presentacion) && (perdio != flag))
+        if (!presentacion && !perdio)
         {
             UnityEngine.GUI.color = Color.yellow;
             UnityEngine.GUI.Label(new Rect(10, 0, 500, 100), "Mts " + tiempoJugado.ToString("F0"));
-            UnityEngine.GUI.Label(new Rect(500, 0, 500, 100), "Jump " + RuntimeServices.op_Addition("", saltadores));
+            UnityEngine.GUI.Label(new Rect(500, 0, 500, 100), "Jump " + saltadores);
         }
-        if ((!presentacion) && (perdio == flag))
+        if (!presentacion && perdio)
         {
             UnityEngine.GUI.color = Color.green;
             UnityEngine.GUI.Label(new Rect(0, 0, 900, 500), imagenFondo2);
@@ -108,7 +106,6 @@ public class GUIgeometry : MonoBehaviour
 
     public virtual void Update()
     {
-        var flag = true;
         if (Input.GetKeyDown(KeyCode.Escape))
             Application.Quit();
         // Time.deltaTime is scaled, so the "Mts" count only grows while timeScale is nonzero and
@@ -120,7 +117,7 @@ public class GUIgeometry : MonoBehaviour
             saltadores = 0;
         // Freezes the run once a loss is flagged. OnGUI still runs, so the game-over buttons keep
         // working.
-        if (perdio == flag)
+        if (perdio)
             Time.timeScale = 0f;
         if (!Input.GetKeyDown(KeyCode.Escape))
             return;

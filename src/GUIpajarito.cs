@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -39,16 +38,15 @@ public class GUIpajarito : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var flag = true;
         // Rects are written for 480x800; e.g. a 960x1600 screen doubles them.
-        var width = Screen.width / (float) 480;
-        var height = Screen.height / (float) 800;
-        UnityEngine.GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(width, height, 1));
+        var xscale = Screen.width / 480f;
+        var yscale = Screen.height / 800f;
+        UnityEngine.GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(xscale, yscale, 1));
         UnityEngine.GUI.skin = menuSkin;
-        var x = Screen.width * 0f - (width * 0.5f);
-        float y = Screen.height * 0f - (height * 0f);
-        GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
-        if (presentacion == flag)
+        var left = Screen.width * 0f - (xscale * 0.5f);
+        var top = Screen.height * 0f - (yscale * 0f);
+        GUILayout.BeginArea(new Rect(left, top, areaWidth, areaHeight));
+        if (presentacion)
         {
             UnityEngine.GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
             UnityEngine.GUI.Label(new Rect(30, 50, 500, 100), "GEOMETRY RUN!");
@@ -67,9 +65,9 @@ public class GUIpajarito : MonoBehaviour
                 Application.Quit();
             }
         }
-        if ((!presentacion) && (perdio != flag))
+        if (!presentacion && !perdio)
             UnityEngine.GUI.Label(new Rect(120, 690, 300, 100), "Level: " + mostrarNivel);
-        if ((!presentacion) && (perdio == flag))
+        if (!presentacion && perdio)
         {
             UnityEngine.GUI.Label(new Rect(0, 0, 500, 900), imagenFondo);
             UnityEngine.GUI.Label(new Rect(120, 50, 300, 100), "YOU LOSE!");

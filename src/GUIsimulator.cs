@@ -34,7 +34,7 @@ void Start() {
  
  
 void OnGUI()
-{bool a=true;
+{
         // The game HUD uses an 800x480 landscape reference size, unlike the portrait menu.
         float xscale = Screen.width/800f;
         float yscale = Screen.height/480f;
@@ -52,7 +52,7 @@ void OnGUI()
         
           }
 	// The running HUD and the score screen depend on perdio, so exactly one of them is drawn.
-	if(perdio==a){
+	if(perdio){
               UnityEngine.GUI.Label(new Rect(100, 100, 500, 100), "YOUR SCORE ");
               UnityEngine.GUI.Label(new Rect(100, 200, 500, 100), "SCORE "+puntos);
           if (UnityEngine.GUI.Button(new Rect(100, 350, 300, 100),"Again!")) Application.LoadLevel(againHacia);
