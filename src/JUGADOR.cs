@@ -28,11 +28,7 @@ public class JUGADOR : MonoBehaviour
         if (attachedRigidbody == null || attachedRigidbody.isKinematic) return;
         if (!(hit.moveDirection.y >= -0.3f))
             return;
-        var x = hit.moveDirection.x;
-        var num = 0;
-        Vector3 vector3;
-        var moveDirection = hit.moveDirection;
-        vector3 = new Vector3(x, num, moveDirection.z);
-        attachedRigidbody.velocity = vector3 * pushPower;
+        var pushDir = new Vector3(hit.moveDirection.x, 0, hit.moveDirection.z);
+        attachedRigidbody.velocity = pushDir * pushPower;
     }
 }

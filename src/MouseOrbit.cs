@@ -50,11 +50,11 @@ public class MouseOrbit : MonoBehaviour
         else
             distance = distanceLimit;
         y = ClampAngle(y, yMinLimit, yMaxLimit);
-        var quaternion = Quaternion.Euler(y, x, 0);
+        var rotation = Quaternion.Euler(y, x, 0);
         // The camera sits distance behind the target and 2 units down along the rotated axes.
-        var vector3 = quaternion * new Vector3(0, -2f, -distance) + target.position;
-        transform.rotation = quaternion;
-        transform.position = vector3;
+        var position = rotation * new Vector3(0, -2f, -distance) + target.position;
+        transform.rotation = rotation;
+        transform.position = position;
     }
 
     /// <summary>

@@ -24,8 +24,7 @@ public class cuboCorredor : MonoBehaviour
         transform.Rotate(50 * Time.deltaTime, 0, 0);
         // Taps on the title screen are ignored; each other tap spawns caquita and costs one jump.
         if (Input.GetMouseButtonDown(0) && !GUIgeometry.presentacion) {
-            GameObject gameObject;
-            gameObject = (GameObject) Instantiate(caquita, transform.position, transform.rotation);
+            Instantiate(caquita, transform.position, transform.rotation);
             sonidos.huboSalto = true;
             saltar = true;
             GUIgeometry.saltadores--;
@@ -50,8 +49,7 @@ public class cuboCorredor : MonoBehaviour
         }
         if (collisionInfo.gameObject.tag == "premio")
         {
-            GameObject gameObject;
-            gameObject = (GameObject)Instantiate(explo, transform.position, transform.rotation);
+            Instantiate(explo, transform.position, transform.rotation);
             sonidos.huboPREMIO = true;
             GUIgeometry.saltadores++;
         }

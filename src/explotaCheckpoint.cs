@@ -19,8 +19,7 @@ public class explotaCheckpoint : MonoBehaviour
     public virtual void OnTriggerEnter(Collider collisionInfo)
     {
         if (collisionInfo.gameObject.tag == "jugador") {
-            GameObject gameObject;
-            gameObject = (GameObject) Instantiate(explo, transform.position, transform.rotation);
+            Instantiate(explo, transform.position, transform.rotation);
         }
     }
 }

@@ -41,15 +41,15 @@ void OnTriggerEnter(Collider collisionInfo) {
 	sonidos.explosion=true;
 	GUIsimulator.puntos+=46;
 	
-	GameObject miobjeto= Instantiate(explosion, transform.position,transform.rotation) as GameObject;
-	GameObject miobjeto2= Instantiate(fuego, transform.position,transform.rotation) as GameObject;
+	Instantiate(explosion, transform.position,transform.rotation);
+	Instantiate(fuego, transform.position,transform.rotation);
 	}	
 	if(soyHombre){
 	sonidos.huboGritoHombre=true;
 	GUIsimulator.puntos+=35;
 	// Destruction is delayed by one second, so a second hit inside that time can still score.
 	Destroy(gameObject,1);
-	GameObject miobjeto= Instantiate(sangre, transform.position,transform.rotation) as GameObject;
+	Instantiate(sangre, transform.position,transform.rotation);
 	}
 	
 	
@@ -57,13 +57,13 @@ void OnTriggerEnter(Collider collisionInfo) {
 	sonidos.huboGritoMujer=true;
 	GUIsimulator.puntos+=35;
 	Destroy(gameObject,1);
-	GameObject miobjeto= Instantiate(sangre, transform.position,transform.rotation) as GameObject;
+	Instantiate(sangre, transform.position,transform.rotation);
 	}
 	
 	if(soyCosoBomberos){
 	sonidos.explosion=true;
 	GUIsimulator.puntos+=20;
-	GameObject miobjeto= Instantiate(agua, transform.position,transform.rotation) as GameObject;
+	Instantiate(agua, transform.position,transform.rotation);
 	
 	}
 }
